@@ -76,8 +76,8 @@ public class DicesManager : MonoBehaviour
             // Player had a free pass
         } else if (rockets[whosTurn].GetComponent<Player>().getHasFreeStopGas())
         {
-            // Move the player
-            GameControl.MovePlayer(whosTurn);
+            // Release the player with nothing to pay
+            GameControl.FreePlayer(whosTurn, 0);
             // Remove free stop gas from player
             rockets[whosTurn].GetComponent<Player>().useFreeStopGas();
 
