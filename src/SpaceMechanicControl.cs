@@ -25,7 +25,7 @@ public class SpaceMechanicControl : MonoBehaviour {
 	public static void OpenSpaceMechanicMenu() {
 		// The level text is set only on opening, not per frame, so it shows the level at that
 		// moment.
-		spaceMechanicLevelText.GetComponent<Text>().text = "Nível atual da nave: " + playerPlaying.GetComponent<Player>().getShipLevel();
+		spaceMechanicLevelText.GetComponent<Text>().text = "Nível atual da nave: " + GameControl.PlayerPlaying().GetComponent<Player>().getShipLevel();
 		spaceMechanicMenu.SetActive(true);
 		// Freezes game time until CloseSpaceMechanicMenu restores it to 1.
 		Time.timeScale = 0f;
