@@ -41,11 +41,17 @@ public static class Program
             if (obj.GetComponent<Button>() is Button button) Console.WriteLine($"[{obj.name}]{(button.interactable ? "" : " (off)")}");
             if (obj.GetComponent<FollowThePath>() is FollowThePath path)
             {
-                int field = Array.FindIndex(path.waypoints, w => Vector2.Distance(w.transform.position, obj.transform.position) < 0.05f);
+                int field = Field(path);
                 Console.WriteLine($"{obj.name}: {(field < 0 ? "moving" : path.waypoints[field].name)}");
             }
             if (obj.GetComponent<Dice>() != null) Console.WriteLine($"{obj.name}: {obj.GetComponent<SpriteRenderer>().sprite?.name}");
         }
         Console.WriteLine();
+    }
+
+    // The field a rocket stands on, or -1 while it moves.
+    public static int Field(FollowThePath path)
+    {
+        return Array.FindIndex(path.waypoints, w => Vector2.Distance(w.transform.position, path.transform.position) < 0.05f);
     }
 }

@@ -182,11 +182,7 @@ public class JobTests
         NewGame();
         Move(17, 3);
         Assert.Equal(1, DicesManager.whosTurn);
-        for (int n = 2; n <= 4; n++)
-        {
-            Move(0, 10);
-            Press("EndTurnBtn");
-        }
+        OthersPlayQuietTurns();
         Assert.Equal(1, DicesManager.whosTurn);
         Assert.Equal(2, DicesManager.round);
     }
@@ -200,11 +196,7 @@ public class JobTests
         Assert.Equal(40, Field(1));
         Assert.Equal(1, DicesManager.whosTurn);
         Assert.Equal(3, Player(1).getStopGasTurnsLeft());
-        for (int n = 2; n <= 4; n++)
-        {
-            Move(0, 10);
-            Press("EndTurnBtn");
-        }
+        OthersPlayQuietTurns();
         Player(1).resetStopGasTurnsLeft();
         Click("DicesManager");
         Assert.False(Rocket(1).GetComponent<FollowThePath>().isInStopGas());

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -58,9 +57,15 @@ static class Play
     public static bool DiceOn => GameObject.Find("DicesManager").GetComponent<BoxCollider2D>().enabled;
     public static int Face(int n) => int.Parse(GameObject.Find("Dice0" + n).GetComponent<SpriteRenderer>().sprite.name);
 
-    public static int Field(int n)
+    public static int Field(int n) => Program.Field(Rocket(n).GetComponent<FollowThePath>());
+
+    // Players 2 to 4 each move to the quiet Field10 and end their turn.
+    public static void OthersPlayQuietTurns()
     {
-        var path = Rocket(n).GetComponent<FollowThePath>();
-        return Array.FindIndex(path.waypoints, w => Vector2.Distance(w.transform.position, path.transform.position) < 0.05f);
+        for (int n = 2; n <= 4; n++)
+        {
+            Move(0, 10);
+            Press("EndTurnBtn");
+        }
     }
 }
