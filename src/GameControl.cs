@@ -466,6 +466,8 @@ public class GameControl : MonoBehaviour
         advPlayerMoveText(DicesManager.whosTurn);
         // Re-enables the dice that OnMouseDown disabled, so the next player can roll.
         dicesManager.GetComponent<BoxCollider2D>().enabled = true;
+        // The give-up button belongs to the player playing; Update shows it again if they are in debt.
+        GameOverControl.GameOverBtnOff();
     }
 
     // Add the round

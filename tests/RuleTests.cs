@@ -226,4 +226,19 @@ public class RuleTests
         Assert.False(Shown("GameOverBtn"));
         Assert.True(CanPress("EndTurnBtn"));
     }
+
+    [Fact]
+    public void TheGiveUpButtonStaysWithThePlayerInDebtWhenTheBeltPassesTheTurn()
+    {
+        NewGame();
+        Player(1).decreaseFunds(3000);
+        Move(17, 3);
+        Assert.Equal(1, DicesManager.whosTurn);
+        Assert.False(Shown("GameOverBtn"));
+        OthersPlayQuietTurns(); // the belt also skips player 1's next turn
+        Assert.False(Shown("GameOverBtn"));
+        OthersPlayQuietTurns();
+        Assert.Equal(0, DicesManager.whosTurn);
+        Assert.True(Shown("GameOverBtn"));
+    }
 }
