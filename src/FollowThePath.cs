@@ -154,9 +154,9 @@ public class FollowThePath : MonoBehaviour
                 currentWaypoint = targetWaypoint;
 
                 // Key fields activate the menus with the actions
-                if (inSpaceMechanic && GameControl.PlayerPlaying().GetComponent<Player>().getShipLevel() < 5)
+                if (inSpaceMechanic)
                 {
-                    SpaceMechanicControl.OpenSpaceMechanicMenu();
+                    if (GameControl.PlayerPlaying().GetComponent<Player>().getShipLevel() < 5) SpaceMechanicControl.OpenSpaceMechanicMenu();
                     inSpaceMechanic = false;
                 }
                  else if (inTax)

@@ -174,6 +174,13 @@ public class JobTests
         Press("no");
         Assert.False(Shown("SpaceMechanicMenu"));
         Assert.Equal(1, Player(2).getShipLevel());
+        for (int level = 1; level < 5; level++) Player(2).shipLevelUp();
+        Move(27, 3); // level 5: no menu, and nothing left to open it on a later field
+        Assert.False(Shown("SpaceMechanicMenu"));
+        GameControl.NewsPlayer(0, 0, 2); // to the stop gas, arriving in player 3's turn
+        Engine.RunFrames(Program.FramesPerCommand);
+        Assert.Equal(40, Field(2));
+        Assert.False(Shown("SpaceMechanicMenu"));
     }
 
     [Fact]
