@@ -139,7 +139,7 @@ public class PlanetsControl : MonoBehaviour {
     public static void FirstBuyNotInPlanet() {
         planetBuyBtn.SetActive(false);
         planetNoBuyBtn.SetActive(false);
-        planetOkBtn.SetActive(true);
+        planetOkBtn.SetActive(false);
         planetEvolveBtn.SetActive(false);
         planetOkMaxLevelBtn.SetActive(false);
         planetRentText.SetActive(false);
@@ -170,9 +170,9 @@ public class PlanetsControl : MonoBehaviour {
     //Planeta que já é de um dono sendo acessado pelo dono ao clicar no planeta
     public static void OwnerPlayingNotInPlanet() {
         planetBuyBtn.SetActive(false);
-        planetNoBuyBtn.SetActive(true);
+        planetNoBuyBtn.SetActive(false);
         planetOkBtn.SetActive(false);
-        planetEvolveBtn.SetActive(true);
+        planetEvolveBtn.SetActive(false);
         planetOkMaxLevelBtn.SetActive(false);
         planetRentText.SetActive(false);
         planetVariableText.SetActive(true);
@@ -217,7 +217,7 @@ public class PlanetsControl : MonoBehaviour {
     public static void NotOwnerPlayingNotInPlanet() {
         planetBuyBtn.SetActive(false);
         planetNoBuyBtn.SetActive(false);
-        planetOkBtn.SetActive(true);
+        planetOkBtn.SetActive(false);
         planetEvolveBtn.SetActive(false);
         planetOkMaxLevelBtn.SetActive(false);
         planetRentText.SetActive(true);

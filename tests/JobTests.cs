@@ -89,6 +89,7 @@ public class JobTests
         Press("PlanetBuyBtn");
         Click("Field01");
         Assert.Equal("Mercúrio - Nível: 0", Text("PlanetNameText"));
+        Assert.False(Shown("PlanetEvolveBtn"));
         Press("PlanetMortgageBtn");
         Assert.True(Planet(1).getIsMortgaged());
         Assert.Equal(2440 + 30, Player(1).getFunds());

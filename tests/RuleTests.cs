@@ -120,6 +120,7 @@ public class RuleTests
         Planet(5).setOwner(Rocket(2));
         Click("Field05");
         Assert.Equal("Este planeta pertence a Jogador 2!", Text("PlanetRentText"));
+        Assert.False(Shown("PlanetOkBtn")); // no rent is paid by browsing
         Assert.False(Shown("PlanetMortgageBtn"));
     }
 
