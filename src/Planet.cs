@@ -64,8 +64,8 @@ public class Planet : MonoBehaviour {
     }
 
     public string getAllPricesString() {        //Todos os precos do planeta em string
-        // Level 0 rent is shown raw while every other value is scaled by the round tax.
-        return (rentPrices[0].ToString() + "\n" + RoundTaxControl.ApplyRoundTaxPercentage(rentPrices[1]).ToString() + "\n" + RoundTaxControl.ApplyRoundTaxPercentage(rentPrices[2]).ToString() + "\n" + RoundTaxControl.ApplyRoundTaxPercentage(rentPrices[3]).ToString() + "\n" + RoundTaxControl.ApplyRoundTaxPercentage(rentPrices[4]).ToString() + "\n" + RoundTaxControl.ApplyRoundTaxPercentage(rentPrices[5]).ToString()
+        // Every value is scaled by the round tax, as the prices charged are.
+        return (RoundTaxControl.ApplyRoundTaxPercentage(rentPrices[0]).ToString() + "\n" + RoundTaxControl.ApplyRoundTaxPercentage(rentPrices[1]).ToString() + "\n" + RoundTaxControl.ApplyRoundTaxPercentage(rentPrices[2]).ToString() + "\n" + RoundTaxControl.ApplyRoundTaxPercentage(rentPrices[3]).ToString() + "\n" + RoundTaxControl.ApplyRoundTaxPercentage(rentPrices[4]).ToString() + "\n" + RoundTaxControl.ApplyRoundTaxPercentage(rentPrices[5]).ToString()
          + "\n\n" + RoundTaxControl.ApplyRoundTaxPercentage(levelUpPrice).ToString() + "\n" + RoundTaxControl.ApplyRoundTaxPercentage(totalExplorationPrice).ToString() + "\n" + RoundTaxControl.ApplyRoundTaxPercentage(mortgagePrice).ToString());
     }
 

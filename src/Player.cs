@@ -92,11 +92,13 @@ public class Player : MonoBehaviour {
     }
 
     public void addGasUnits(int bonusGasUnits) {            //Adiciona a gasolina bonus
-        // Clamped at 10 only. A negative bonus, such as the -2 news event, can push this below 0,
-        // since nothing here clamps the bottom.
+        // Clamped to 0..10, so a negative bonus such as the -2 news event stops at an empty tank.
         gasUnits += bonusGasUnits;
         if (gasUnits > 10) {
             gasUnits = 10;
+        }
+        if (gasUnits < 0) {
+            gasUnits = 0;
         }
     }
 
