@@ -139,25 +139,21 @@ public class Player : MonoBehaviour {
         gasController += housesMoved;
         // The first band starts at 10 plus 2 for each ship level above 1. For example, at level 3
         // the bands start at 14, 24 and 34.
-        int aux = 10 + (2 * (shipLevel - 1));
-        float c1 = aux;
-        int aux2 = (int) c1 + 10;
-        float c2 = aux2;
-        float c3 = c2;
-        int aux3 = (int) c3 + 10;
-        float c4 = aux3;
-        // c2 and c3 are the same, so the second band starts where the first ends. Only the amount
-        // at the start of a band is taken off, so the leftover carries over to the next move.
-        if (gasController >= c1 && gasController < c2) {         //Primeira faixa, perde 1 de gasolina
-            gasController -= aux;
+        int firstBand = 10 + (2 * (shipLevel - 1));
+        int secondBand = firstBand + 10;
+        int thirdBand = secondBand + 10;
+        // Each band starts where the one before ends. Only the amount at the start of a band is
+        // taken off, so the leftover carries over to the next move.
+        if (gasController >= firstBand && gasController < secondBand) {         //Primeira faixa, perde 1 de gasolina
+            gasController -= firstBand;
             gasUnits -= 1;
         }
-        else if (gasController >= c3 && gasController < c4) {    //Segunda faixa, perde 2 de gasolina
-            gasController -= aux2;
+        else if (gasController >= secondBand && gasController < thirdBand) {    //Segunda faixa, perde 2 de gasolina
+            gasController -= secondBand;
             gasUnits -= 2;
         }
-        else if (gasController >= c4) {                             //Terceira faixa em diante, perde 3 de gasolina
-            gasController -= aux3;
+        else if (gasController >= thirdBand) {                             //Terceira faixa em diante, perde 3 de gasolina
+            gasController -= thirdBand;
             gasUnits -= 3;
         }
         if (gasUnits < 0) {                                         //Nunca fica abaixo de zero
