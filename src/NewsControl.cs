@@ -12,8 +12,6 @@ public class NewsControl : MonoBehaviour {
 
     // Start is called before the first frame update
     void Start() {
-        // The size 9 must match the upper bound in PickRandomNews. Adding an entry without
-        // updating both leaves it unreachable or out of range.
         news = new News[9];
         //noticia, ganho de saldo, ganho de combustivel, tipoDeNoticia
         news[0] = new News("Descobriu um asteróide feito de um metal raro. Ganhe ¢100 mais ajuste da taxa!", 100, 0, 1);
@@ -44,9 +42,8 @@ public class NewsControl : MonoBehaviour {
     }
 
     private static void PickRandomNews() {
-        // The int overload of Random.Range excludes its max, so it returns 0 to 8 and covers every
-        // array entry.
-        newsPicked = news[Random.Range(0, 9)];
+        // The int overload of Random.Range excludes its max, so it covers every array entry.
+        newsPicked = news[Random.Range(0, news.Length)];
         newsAlertText.GetComponent<Text>().text = newsPicked.getNews();
     }
 
