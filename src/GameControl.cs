@@ -373,17 +373,17 @@ public class GameControl : MonoBehaviour
     // Checks the winner
     public static GameObject Winner()
     {
-        GameObject gp = null;
+        GameObject winner = null;
 
         for (int i = 0; i < rockets.Length; i++)
         {
             if (!rockets[i].GetComponent<Player>().getHasLost())
             {
-                gp = rockets[i];
+                winner = rockets[i];
             }
         }
 
-        return gp;
+        return winner;
     }
 
     // Debits and deal the Ship Level up
@@ -450,7 +450,7 @@ public class GameControl : MonoBehaviour
         DicesManager.whosTurn++;
 
         // Wrapping back to player 0 marks a new round.
-        if (DicesManager.whosTurn == 4)
+        if (DicesManager.whosTurn == rockets.Length)
         {
             DicesManager.whosTurn = 0;
             TurnRound();
