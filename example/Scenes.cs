@@ -159,7 +159,7 @@ public static class Scenes
         Label("TaxAlertText", taxAlert);
         Make("OK", taxAlert).AddComponent<Button>().onClick = taxAlert.AddComponent<TaxPointBtns>().TaxAlertOkBtn;
 
-        // The controllers start after the rockets' Player, and GameControl before SpaceMechanicControl.
+        // The controllers start after the rockets' Player.
         var control = Make("GameControl");
         control.AddComponent<GameControl>();
         control.AddComponent<EndTurnControl>();

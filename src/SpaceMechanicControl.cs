@@ -5,14 +5,12 @@ public class SpaceMechanicControl : MonoBehaviour {
 	private static GameObject spaceMechanicMenu;
 	private static GameObject spaceMechanicLevelText;
 	private static GameObject spaceMechanicText;
-	private static GameObject playerPlaying;
 
 
 	private void Start() {
 		spaceMechanicMenu = GetChildWithName(GameObject.Find("Canvas"), "SpaceMechanicMenu");
 		spaceMechanicText = GetChildWithName(spaceMechanicMenu, "SpaceMechanicText");
 		spaceMechanicLevelText = GetChildWithName(spaceMechanicMenu, "SpaceMechanicLevelText");
-		playerPlaying = GameControl.PlayerPlaying();
 		spaceMechanicText.GetComponent<Text>().text = "DESEJA EVOLUIR A SUA NAVE POR ¢" + RoundTaxControl.ApplyRoundTaxPercentage(50) + "?";
 	}
 
